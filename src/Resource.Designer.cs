@@ -1,12 +1,284 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("LaChimie.Resource", IsApplication=true)]
+
 namespace LaChimie {
 	
 	
 	/// <summary>Fichier de ressource généré par l'outil</summary>
 	public partial class Resource {
 		
+		public partial class Drawable {
+			
+			// aapt resource value: 2130837504
+			public const int F1 = 2130837504;
+			
+			// aapt resource value: 2130837505
+			public const int F11 = 2130837505;
+			
+			// aapt resource value: 2130837506
+			public const int F15 = 2130837506;
+			
+			// aapt resource value: 2130837507
+			public const int F18 = 2130837507;
+			
+			// aapt resource value: 2130837508
+			public const int F2 = 2130837508;
+			
+			// aapt resource value: 2130837509
+			public const int F20 = 2130837509;
+			
+			// aapt resource value: 2130837510
+			public const int F21 = 2130837510;
+			
+			// aapt resource value: 2130837511
+			public const int F22 = 2130837511;
+			
+			// aapt resource value: 2130837512
+			public const int F4 = 2130837512;
+			
+			// aapt resource value: 2130837513
+			public const int F5 = 2130837513;
+			
+			// aapt resource value: 2130837514
+			public const int F6 = 2130837514;
+			
+			// aapt resource value: 2130837515
+			public const int MaBordure = 2130837515;
+			
+			// aapt resource value: 2130837516
+			public const int MonBtnJaune = 2130837516;
+			
+			// aapt resource value: 2130837517
+			public const int MonBtnVert = 2130837517;
+			
+			// aapt resource value: 2130837518
+			public const int rond = 2130837518;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			// aapt resource value: 2131099651
+			public const int BtnBibi = 2131099651;
+			
+			// aapt resource value: 2131099681
+			public const int BtnCation = 2131099681;
+			
+			// aapt resource value: 2131099679
+			public const int BtnConstant = 2131099679;
+			
+			// aapt resource value: 2131099680
+			public const int BtnElectron = 2131099680;
+			
+			// aapt resource value: 2131099682
+			public const int BtnFormulechimique = 2131099682;
+			
+			// aapt resource value: 2131099649
+			public const int BtnInfoA = 2131099649;
+			
+			// aapt resource value: 2131099650
+			public const int BtnPartager = 2131099650;
+			
+			// aapt resource value: 2131099662
+			public const int btnRetour = 2131099662;
+			
+			// aapt resource value: 2131099683
+			public const int BtnTermiS = 2131099683;
+			
+			// aapt resource value: 2131099672
+			public const int Grapich = 2131099672;
+			
+			// aapt resource value: 2131099663
+			public const int GridAffiche1 = 2131099663;
+			
+			// aapt resource value: 2131099677
+			public const int GridAffiche2 = 2131099677;
+			
+			// aapt resource value: 2131099664
+			public const int GridAtome = 2131099664;
+			
+			// aapt resource value: 2131099658
+			public const int GridGrandeTP = 2131099658;
+			
+			// aapt resource value: 2131099656
+			public const int GridGroupe = 2131099656;
+			
+			// aapt resource value: 2131099654
+			public const int GridLegend = 2131099654;
+			
+			// aapt resource value: 2131099657
+			public const int GridPeriode = 2131099657;
+			
+			// aapt resource value: 2131099659
+			public const int GridPetiteTP = 2131099659;
+			
+			// aapt resource value: 2131099660
+			public const int GridPetiteTPbis = 2131099660;
+			
+			// aapt resource value: 2131099655
+			public const int GridRomain = 2131099655;
+			
+			// aapt resource value: 2131099668
+			public const int LaMasse = 2131099668;
+			
+			// aapt resource value: 2131099673
+			public const int lblECouche = 2131099673;
+			
+			// aapt resource value: 2131099667
+			public const int LeNom = 2131099667;
+			
+			// aapt resource value: 2131099653
+			public const int ListAtome = 2131099653;
+			
+			// aapt resource value: 2131099684
+			public const int MyWeb = 2131099684;
+			
+			// aapt resource value: 2131099665
+			public const int Nbelec = 2131099665;
+			
+			// aapt resource value: 2131099648
+			public const int Page1 = 2131099648;
+			
+			// aapt resource value: 2131099661
+			public const int Page2 = 2131099661;
+			
+			// aapt resource value: 2131099685
+			public const int PubLin = 2131099685;
+			
+			// aapt resource value: 2131099652
+			public const int spinnerLangue = 2131099652;
+			
+			// aapt resource value: 2131099671
+			public const int tvConfigElc = 2131099671;
+			
+			// aapt resource value: 2131099676
+			public const int tvDetail = 2131099676;
+			
+			// aapt resource value: 2131099674
+			public const int tvElecCouche = 2131099674;
+			
+			// aapt resource value: 2131099670
+			public const int tvInfoPrincipale = 2131099670;
+			
+			// aapt resource value: 2131099666
+			public const int tvSymbole = 2131099666;
+			
+			// aapt resource value: 2131099678
+			public const int tvTitreInfo = 2131099678;
+			
+			// aapt resource value: 2131099669
+			public const int View1 = 2131099669;
+			
+			// aapt resource value: 2131099675
+			public const int View2 = 2131099675;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			// aapt resource value: 2130903040
+			public const int activity_main = 2130903040;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
 		public partial class Styleable {
+			
+			public static int[] ActionBar;
+			public static int[] ActionBarLayout;
+			public static int[] ActionMenuItemView;
+			public static int[] ActionMenuView;
+			public static int[] ActionMode;
+			public static int[] ActivityChooserView;
+			public static int[] AdsAttrs;
+			public static int[] AlertDialog;
+			public static int[] AnimatedStateListDrawableCompat;
+			public static int[] AnimatedStateListDrawableItem;
+			public static int[] AnimatedStateListDrawableTransition;
+			public static int[] AppBarLayout;
+			public static int[] AppBarLayoutStates;
+			public static int[] AppBarLayout_Layout;
+			public static int[] AppCompatImageView;
+			public static int[] AppCompatSeekBar;
+			public static int[] AppCompatTextHelper;
+			public static int[] AppCompatTextView;
+			public static int[] AppCompatTheme;
+			public static int[] BottomAppBar;
+			public static int[] BottomNavigationView;
+			public static int[] BottomSheetBehavior_Layout;
+			public static int[] ButtonBarLayout;
+			public static int[] CardView;
+			public static int[] Chip;
+			public static int[] ChipGroup;
+			public static int[] CollapsingToolbarLayout;
+			public static int[] CollapsingToolbarLayout_Layout;
+			public static int[] ColorStateListItem;
+			public static int[] CompoundButton;
+			public static int[] CoordinatorLayout;
+			public static int[] CoordinatorLayout_Layout;
+			public static int[] DesignTheme;
+			public static int[] DrawerArrowToggle;
+			public static int[] DrawerLayout;
+			public static int[] FloatingActionButton;
+			public static int[] FloatingActionButton_Behavior_Layout;
+			public static int[] FlowLayout;
+			public static int[] FontFamily;
+			public static int[] FontFamilyFont;
+			public static int[] ForegroundLinearLayout;
+			public static int[] Fragment;
+			public static int[] FragmentContainerView;
+			public static int[] GradientColor;
+			public static int[] GradientColorItem;
+			public static int[] LinearLayoutCompat;
+			public static int[] LinearLayoutCompat_Layout;
+			public static int[] ListPopupWindow;
+			public static int[] MaterialButton;
+			public static int[] MaterialCardView;
+			public static int[] MaterialComponentsTheme;
+			public static int[] MenuGroup;
+			public static int[] MenuItem;
+			public static int[] MenuView;
+			public static int[] NavigationView;
+			public static int[] PopupWindow;
+			public static int[] PopupWindowBackgroundState;
+			public static int[] RecycleListView;
+			public static int[] RecyclerView;
+			public static int[] ScrimInsetsFrameLayout;
+			public static int[] ScrollingViewBehavior_Layout;
+			public static int[] SearchView;
+			public static int[] Snackbar;
+			public static int[] SnackbarLayout;
+			public static int[] Spinner;
+			public static int[] StateListDrawable;
+			public static int[] StateListDrawableItem;
+			public static int[] SwitchCompat;
+			public static int[] TabItem;
+			public static int[] TabLayout;
+			public static int[] TextAppearance;
+			public static int[] TextInputLayout;
+			public static int[] ThemeEnforcement;
+			public static int[] Toolbar;
+			public static int[] View;
+			public static int[] ViewBackgroundHelper;
+			public static int[] ViewStubCompat;
 			
 			static Styleable() {
 				ActionBar = new int[] {
