@@ -65,8 +65,8 @@ namespace LaChimie {
 		
 		public partial class Id {
 			
-			// aapt resource value: 2131099651
-			public const int BtnBibi = 2131099651;
+			// aapt resource value: 2131099662
+			public const int BtnBibi = 2131099662;
 			
 			// aapt resource value: 2131099681
 			public const int BtnCation = 2131099681;
@@ -86,8 +86,8 @@ namespace LaChimie {
 			// aapt resource value: 2131099650
 			public const int BtnPartager = 2131099650;
 			
-			// aapt resource value: 2131099662
-			public const int btnRetour = 2131099662;
+			// aapt resource value: 2131099661
+			public const int btnRetour = 2131099661;
 			
 			// aapt resource value: 2131099683
 			public const int BtnTermiS = 2131099683;
@@ -104,26 +104,26 @@ namespace LaChimie {
 			// aapt resource value: 2131099664
 			public const int GridAtome = 2131099664;
 			
-			// aapt resource value: 2131099658
-			public const int GridGrandeTP = 2131099658;
-			
-			// aapt resource value: 2131099656
-			public const int GridGroupe = 2131099656;
-			
-			// aapt resource value: 2131099654
-			public const int GridLegend = 2131099654;
-			
 			// aapt resource value: 2131099657
-			public const int GridPeriode = 2131099657;
-			
-			// aapt resource value: 2131099659
-			public const int GridPetiteTP = 2131099659;
-			
-			// aapt resource value: 2131099660
-			public const int GridPetiteTPbis = 2131099660;
+			public const int GridGrandeTP = 2131099657;
 			
 			// aapt resource value: 2131099655
-			public const int GridRomain = 2131099655;
+			public const int GridGroupe = 2131099655;
+			
+			// aapt resource value: 2131099653
+			public const int GridLegend = 2131099653;
+			
+			// aapt resource value: 2131099656
+			public const int GridPeriode = 2131099656;
+			
+			// aapt resource value: 2131099658
+			public const int GridPetiteTP = 2131099658;
+			
+			// aapt resource value: 2131099659
+			public const int GridPetiteTPbis = 2131099659;
+			
+			// aapt resource value: 2131099654
+			public const int GridRomain = 2131099654;
 			
 			// aapt resource value: 2131099668
 			public const int LaMasse = 2131099668;
@@ -134,8 +134,8 @@ namespace LaChimie {
 			// aapt resource value: 2131099667
 			public const int LeNom = 2131099667;
 			
-			// aapt resource value: 2131099653
-			public const int ListAtome = 2131099653;
+			// aapt resource value: 2131099652
+			public const int ListAtome = 2131099652;
 			
 			// aapt resource value: 2131099684
 			public const int MyWeb = 2131099684;
@@ -146,14 +146,14 @@ namespace LaChimie {
 			// aapt resource value: 2131099648
 			public const int Page1 = 2131099648;
 			
-			// aapt resource value: 2131099661
-			public const int Page2 = 2131099661;
+			// aapt resource value: 2131099660
+			public const int Page2 = 2131099660;
 			
 			// aapt resource value: 2131099685
 			public const int PubLin = 2131099685;
 			
-			// aapt resource value: 2131099652
-			public const int spinnerLangue = 2131099652;
+			// aapt resource value: 2131099651
+			public const int spinnerLangue = 2131099651;
 			
 			// aapt resource value: 2131099671
 			public const int tvConfigElc = 2131099671;
