@@ -56,7 +56,7 @@ namespace Android.Content.Res
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics { WidthPixels = 1920, HeightPixels = 1080 };
 
         /// <summary>The value of Resource.{type}.{name}, or 0.</summary>
-        public int GetIdentifier(string name, string type)
+        internal int GetIdentifier(string name, string type)
         {
             var field = designer?.GetNestedType(type)?.GetField(name);
             return field == null ? 0 : (int)field.GetValue(null);

@@ -7,8 +7,8 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public Color(int argb) { ToArgb = argb; }
-        public int ToArgb { get; }
+        private readonly int argb;
+        public Color(int argb) { this.argb = argb; }
         public static Color Black => new Color(unchecked((int)0xFF000000));
 
         /// <summary>Reads "#RRGGBB" or "#AARRGGBB".</summary>
@@ -18,7 +18,7 @@ namespace Android.Graphics
             return new Color(unchecked((int)(colorString.Length == 7 ? v | 0xFF000000 : v)));
         }
 
-        public override string ToString() => "#" + (ToArgb & 0xFFFFFF).ToString("X6");
+        public override string ToString() => "#" + (argb & 0xFFFFFF).ToString("X6");
     }
 
     public class Paint : Java.Lang.Object

@@ -31,26 +31,18 @@ namespace LaChimie.Tests
         }
 
         [Theory]
-        [InlineData("H", "-259 °C  ( -434.2 °F )  ( 14.15 K)")]
-        [InlineData("Fm", "~1527 °C  (~2780.6 °F )  (~1800.15 K)")]
-        [InlineData("Co", "Group : 9  (VIIIB)")]
-        [InlineData("Ni", "Group : 10  (VIIIB)")]
-        [InlineData("Ce", "Group :  -")]
-        [InlineData("U", "Radioactive : Yes  ☢")]
-        [InlineData("Fe", "Radioactive : No")]
-        public void LaFicheAppliqueSesRegles(string symbole, string attendu)
-        {
-            var e = new Ecran("en-US");
-            e.TaperCase(symbole);
-            Assert.Contains(attendu, e.Texte(Resource.Id.tvDetail));
-        }
-
-        [Theory]
+        [InlineData("en-US", "H", "-259 °C  ( -434.2 °F )  ( 14.15 K)")]
+        [InlineData("en-US", "Fm", "~1527 °C  (~2780.6 °F )  (~1800.15 K)")]
+        [InlineData("en-US", "Co", "Group : 9  (VIIIB)")]
+        [InlineData("en-US", "Ni", "Group : 10  (VIIIB)")]
+        [InlineData("en-US", "Ce", "Group :  -")]
+        [InlineData("en-US", "U", "Radioactive : Yes  ☢")]
+        [InlineData("en-US", "Fe", "Radioactive : No")]
         [InlineData("de-DE", "H", "Land der Entdeckung : Großbritannien")]
         [InlineData("it-IT", "Pr", "Paese di scoperta : Autriche")]
         [InlineData("fr-FR", "Na", "Pays de découverte : Grande-Bretagne")]
         [InlineData("es-ES", "Au", "Año de descubrimiento : Antigüedad")]
-        public void LePaysEtLAntiquiteSontTraduits(string locale, string symbole, string attendu)
+        public void LaFicheAppliqueSesRegles(string locale, string symbole, string attendu)
         {
             var e = new Ecran(locale);
             e.TaperCase(symbole);
