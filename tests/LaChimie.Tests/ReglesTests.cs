@@ -27,6 +27,7 @@ namespace LaChimie.Tests
                 Assert.Equal(c.Symbole, e.Texte(Resource.Id.tvSymbole));
                 Assert.NotEqual("", e.Texte(Resource.Id.LeNom));
                 Assert.Equal(c.BackgroundResource, e.Vue<View>(Resource.Id.GridAtome).BackgroundResource);
+                Assert.DoesNotMatch(@"[ \d]- pm|n/a", e.Texte(Resource.Id.tvDetail));
             }
         }
 
