@@ -125,6 +125,7 @@ namespace LaChimie
             #region Pub mInterstitialAd
             mInterstitialAd = new Android.Gms.Ads.InterstitialAd(this);
             mInterstitialAd.AdUnitId = "ca-app-pub-0000000000000000/0000000000";
+            mInterstitialAd.AdListener = new EcouteurPub(mInterstitialAd);
             #endregion
 
             // Order matters. The language must be known before the lists and labels are built, and
@@ -168,7 +169,16 @@ namespace LaChimie
         protected override void OnResume()
         {
             base.OnResume();
+            MyTimer.Start();
             LanceLaPub();
+        }
+        /// <summary>
+        /// The ad timer stops while the app is in the background; OnResume starts it again.
+        /// </summary>
+        protected override void OnPause()
+        {
+            base.OnPause();
+            MyTimer.Stop();
         }
 
         #endregion
@@ -198,16 +208,25 @@ namespace LaChimie
             adView.LoadAd(ajout.Build());
         }
         /// <summary>
-        /// Loads and shows the interstitial, then resets both counters. This also runs on every
-        /// OnResume, so each return to the app starts a new two-minute count.
+        /// Loads the interstitial, which EcouteurPub shows once loaded, then resets both counters.
+        /// This also runs on every OnResume, so each return to the app starts a new two-minute
+        /// count.
         /// </summary>
         private void LanceLaPub()
         {
             Android.Gms.Ads.AdRequest AdRequest = new Android.Gms.Ads.AdRequest.Builder().Build();
             mInterstitialAd.LoadAd(AdRequest);
-            mInterstitialAd.Show();
             CompteurPub = 0;
             compteurTime = 0;
+        }
+        /// <summary>
+        /// Shows the interstitial when its ad has loaded: Show before that shows nothing.
+        /// </summary>
+        private class EcouteurPub : Android.Gms.Ads.AdListener
+        {
+            private readonly Android.Gms.Ads.InterstitialAd Pub;
+            public EcouteurPub(Android.Gms.Ads.InterstitialAd pub) { Pub = pub; }
+            public override void OnAdLoaded() { Pub.Show(); }
         }
 
         #endregion
@@ -388,7 +407,8 @@ namespace LaChimie
 
             // The name element used depends on the language (NomFr, NomEn…). Every Atome must have
             // it and an Id, or item.Element(...).Value throws.
-            XElement xmlDesAtomes = XElement.Load(assetManager.Open("tblAtomes.xml"));
+            using var flux = assetManager.Open("tblAtomes.xml");
+            XElement xmlDesAtomes = XElement.Load(flux);
             IEnumerable<XElement> childElementDesAtomes = from item in xmlDesAtomes.Elements("Atome") select item;
             foreach (XElement item in childElementDesAtomes)
             {
@@ -474,9 +494,9 @@ namespace LaChimie
 
             if (i != -1)
             {
-                // Convert.ToSingle uses the current culture, so the decimal separator in the data
-                // must match it or parsing throws.
-                G = Convert.ToSingle(str.Substring(0, str.Length - 2));
+                // The data is written in the invariant culture (a dot, a plain minus), whatever the
+                // device's culture; the result is shown in the device's culture.
+                G = Convert.ToSingle(str.Substring(0, str.Length - 2), System.Globalization.CultureInfo.InvariantCulture);
                 F = 9 * G / 5 + 32;
                 K = Convert.ToSingle(G + 273.15);
 
@@ -1365,7 +1385,8 @@ namespace LaChimie
             // page is not switched.
             GridAtome.SetBackgroundResource(ColorElement(Convert.ToInt16(id)));
             AssetManager assetManager = Assets;
-            XElement xmlDesAtomes = XElement.Load(assetManager.Open("tblAtomes.xml"));
+            using var flux = assetManager.Open("tblAtomes.xml");
+            XElement xmlDesAtomes = XElement.Load(flux);
             IEnumerable<XElement> childElementDesAtomes = from item in xmlDesAtomes.Elements("Atome") select item;
             foreach (XElement item in childElementDesAtomes)
             {
@@ -1829,7 +1850,8 @@ namespace LaChimie
         {
             string str = "";
             AssetManager assetManager = Assets;
-            XElement xmlDesAtomes = XElement.Load(assetManager.Open("tblSymbole.xml"));
+            using var flux = assetManager.Open("tblSymbole.xml");
+            XElement xmlDesAtomes = XElement.Load(flux);
             IEnumerable<XElement> childElementDesAtomes = from item in xmlDesAtomes.Elements("Atome") select item;
             foreach (XElement item in childElementDesAtomes)
             {

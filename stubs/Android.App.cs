@@ -142,6 +142,7 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
+        protected virtual void OnPause() { }
 
         /// <summary>Called by the host, as Android starts the activity.</summary>
         public void Create() { lock (this) OnCreate(null); }

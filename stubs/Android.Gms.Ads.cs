@@ -1,6 +1,10 @@
-// Stand-in for Google Mobile Ads (Android.Gms.Ads): no ad is ever loaded or shown. Each banner
-// load, interstitial load and interstitial Show writes one line on standard output.
+// Stand-in for Google Mobile Ads (Android.Gms.Ads): no banner is loaded. An interstitial load
+// completes after the call that asked for it, as a network load would: on a pool thread that then
+// holds the activity's lock (the stand-in's UI thread), where it calls the AdListener's
+// OnAdLoaded. Each banner load, interstitial load and interstitial Show writes one line on
+// standard output.
 using System;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Views;
 
@@ -30,11 +34,30 @@ namespace Android.Gms.Ads
         public void LoadAd(AdRequest request) => Console.WriteLine("ads: banner requested (" + AdUnitId + ")");
     }
 
+    public abstract class AdListener : Java.Lang.Object
+    {
+        public virtual void OnAdLoaded() { }
+    }
+
     public class InterstitialAd : Java.Lang.Object
     {
-        public InterstitialAd(Context context) { }
+        private readonly Context context;
+        private bool loaded;
+
+        public InterstitialAd(Context context) { this.context = context; }
         public string AdUnitId { get; set; }
-        public void LoadAd(AdRequest request) => Console.WriteLine("ads: interstitial requested (" + AdUnitId + ")");
-        public void Show() => Console.WriteLine("ads: interstitial not shown, none loaded");
+        public AdListener AdListener { get; set; }
+
+        public void LoadAd(AdRequest request)
+        {
+            Console.WriteLine("ads: interstitial requested (" + AdUnitId + ")");
+            Task.Run(() => { lock (context) { loaded = true; AdListener?.OnAdLoaded(); } });
+        }
+
+        public void Show()
+        {
+            Console.WriteLine(loaded ? "ads: interstitial shown (" + AdUnitId + ")" : "ads: interstitial not shown, none loaded");
+            loaded = false;
+        }
     }
 }

@@ -34,6 +34,8 @@ namespace LaChimie.Tests
         [Theory]
         [InlineData("en-US", "H", "-259 °C  ( -434.2 °F )  ( 14.15 K)")]
         [InlineData("en-US", "Fm", "~1527 °C  (~2780.6 °F )  (~1800.15 K)")]
+        // A device whose culture writes its minus sign otherwise reads the data the same way.
+        [InlineData("he-IL", "H", "-259 °C")]
         [InlineData("en-US", "Co", "Group : 9  (VIIIB)")]
         [InlineData("en-US", "Ni", "Group : 10  (VIIIB)")]
         [InlineData("en-US", "Ce", "Group :  -")]
