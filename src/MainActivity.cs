@@ -452,10 +452,10 @@ namespace LaChimie
             // Cell width is the screen width minus 1%, split over 18 groups. For 1920 px: (1920 −
             // 19)/18 = 105 px. The same formula is repeated in the grid builders, so cells and
             // headers line up.
-            int LaPuissanceDeDeux = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
+            int LargeurCase = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
             GridLayout.LayoutParams param = new GridLayout.LayoutParams();
             // The four icon buttons are 1.25 cells square; 105 + 26 = 131 px in the example.
-            param.Width = LaPuissanceDeDeux + LaPuissanceDeDeux / 4; param.Height = LaPuissanceDeDeux + LaPuissanceDeDeux / 4;
+            param.Width = LargeurCase + LargeurCase / 4; param.Height = LargeurCase + LargeurCase / 4;
             param.SetGravity(GravityFlags.Center);
             BtnInfo.LayoutParameters = param; BtnRetour.LayoutParameters = param; BtnPartager.LayoutParameters = param; BtnBibi.LayoutParameters = param;
         }
@@ -672,14 +672,14 @@ namespace LaChimie
 
         private void AffecteNuRomain()
         {
-            int LaPuissanceDeDeux = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
+            int LargeurCase = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
             for (byte i = 0; i <= 15; i++)
             {
                 GridLayout.LayoutParams param = new GridLayout.LayoutParams();
                 // The eighth roman header spans three cells because VIIIB covers groups 8–10. That
                 // is why 16 headers fill 18 columns.
-                if (i == 7) param.Width = 3 * LaPuissanceDeDeux; else param.Width = LaPuissanceDeDeux;
-                param.Height = LaPuissanceDeDeux / 3;
+                if (i == 7) param.Width = 3 * LargeurCase; else param.Width = LargeurCase;
+                param.Height = LargeurCase / 3;
                 TextView tv = new TextView(this);
                 tv.SetBackgroundResource(Resource.Drawable.MaBordure);
                 tv.Gravity = GravityFlags.Center;
@@ -709,11 +709,11 @@ namespace LaChimie
         }
         private void AffecteGroupe()
         {
-            int LaPuissanceDeDeux = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
+            int LargeurCase = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
             for (byte i = 0; i <= 17; i++)
             {
                 GridLayout.LayoutParams param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = LaPuissanceDeDeux / 3;
+                param.Width = LargeurCase; param.Height = LargeurCase / 3;
                 TextView tv = new TextView(this);
                 tv.Gravity = GravityFlags.Center;
                 tv.TextSize = 8;
@@ -756,11 +756,11 @@ namespace LaChimie
         }
         private void AffectePeriode()
         {
-            int LaPuissanceDeDeux = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
+            int LargeurCase = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
             for (byte i = 0; i <= 7; i++)
             {
                 GridLayout.LayoutParams param = new GridLayout.LayoutParams();
-                param.Height = LaPuissanceDeDeux; param.Width = LaPuissanceDeDeux / 5;
+                param.Height = LargeurCase; param.Width = LargeurCase / 5;
                 TextView tv = new TextView(this);
                 tv.Gravity = GravityFlags.Center;
                 tv.TextSize = 8;
@@ -879,12 +879,12 @@ namespace LaChimie
             GridLegend.RemoveAllViewsInLayout();
             // The legend uses width/18 without the 1% margin, so its columns are slightly wider
             // than element cells.
-            int LaPuissanceDeDeux = Resources.DisplayMetrics.WidthPixels / 18;
+            int LargeurCase = Resources.DisplayMetrics.WidthPixels / 18;
             for (byte i = 0; i <= 4; i++)
             {
                 MyLegende t = new MyLegende(this);
                 GridLayout.LayoutParams p = new GridLayout.LayoutParams();
-                p.Width = 4 * LaPuissanceDeDeux; p.Height = LaPuissanceDeDeux / 2;
+                p.Width = 4 * LargeurCase; p.Height = LargeurCase / 2;
                 if (i == 0) { t.LeText = FamilleMultilangue("MetauxAlcaline"); t.ColorBtn = Resource.Drawable.F1; }
                 if (i == 1) { t.LeText = FamilleMultilangue("MetauxPauvre"); t.ColorBtn = Resource.Drawable.F5; }
                 if (i == 2) { t.LeText = FamilleMultilangue("Halogene"); t.ColorBtn = Resource.Drawable.F11; }
@@ -899,8 +899,8 @@ namespace LaChimie
             {
                 MyLegende t = new MyLegende(this);
                 GridLayout.LayoutParams p = new GridLayout.LayoutParams();
-                p.Width = 4 * LaPuissanceDeDeux - (LaPuissanceDeDeux / 2);
-                p.Height = LaPuissanceDeDeux / 2;
+                p.Width = 4 * LargeurCase - (LargeurCase / 2);
+                p.Height = LargeurCase / 2;
                 if (i == 0) { t.LeText = FamilleMultilangue("NonMetaux"); t.ColorBtn = Resource.Drawable.F20; }
                 else if (i == 1) { t.LeText = FamilleMultilangue("MetauxTransition"); t.ColorBtn = Resource.Drawable.F21; }
                 else if (i == 2) { t.LeText = FamilleMultilangue("Metalloides"); t.ColorBtn = Resource.Drawable.F22; }
@@ -1058,7 +1058,7 @@ namespace LaChimie
         /// </summary>
         private void AffectElement()
         {
-            int LaPuissanceDeDeux = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
+            int LargeurCase = (Resources.DisplayMetrics.WidthPixels - Resources.DisplayMetrics.WidthPixels / 100) / 18;
             int Hauteur = Resources.DisplayMetrics.HeightPixels / 11;
 
             MyBtn lbtn;
@@ -1068,7 +1068,7 @@ namespace LaChimie
             for (byte i = 1; i <= 2; i++)
             {
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i);
                 lbtn.MyId = i;
@@ -1086,7 +1086,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i);
                 lbtn.MyId = i;
@@ -1105,7 +1105,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i);
                 lbtn.MyId = i;
@@ -1124,7 +1124,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i);
                 lbtn.MyId = i;
@@ -1141,7 +1141,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i);
                 lbtn.MyId = i;
@@ -1158,7 +1158,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 if (i == 55 || i == 56)
                 {
@@ -1191,7 +1191,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 14));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 14);
                 lbtn.MyId = Convert.ToByte(i + 14);
@@ -1208,7 +1208,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 14));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 if (i == 73 || i == 74)
                 {
@@ -1237,7 +1237,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 28));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 28);
                 lbtn.MyId = Convert.ToByte(i + 28);
@@ -1252,7 +1252,7 @@ namespace LaChimie
             TextView tvCase = new TextView(this);
             tvCase.Text = "↳"; tvCase.TextSize = 16;
             param = new GridLayout.LayoutParams();
-            param.Width = LaPuissanceDeDeux / 2; param.Height = Hauteur;
+            param.Width = LargeurCase / 2; param.Height = Hauteur;
             tvCase.Gravity = GravityFlags.CenterVertical;
             param.ColumnSpec = GridLayout.InvokeSpec(0); param.RowSpec = GridLayout.InvokeSpec(0);
             tvCase.LayoutParameters = param;
@@ -1263,7 +1263,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 57));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 57);
                 lbtn.MyId = Convert.ToByte(i + 57);
@@ -1278,7 +1278,7 @@ namespace LaChimie
             TextView tvCase2 = new TextView(this);
             tvCase2.Text = "↳"; tvCase2.TextSize = 16;
             param = new GridLayout.LayoutParams();
-            param.Width = LaPuissanceDeDeux / 2; param.Height = Hauteur;
+            param.Width = LargeurCase / 2; param.Height = Hauteur;
             tvCase2.Gravity = GravityFlags.CenterVertical;
             param.ColumnSpec = GridLayout.InvokeSpec(0); param.RowSpec = GridLayout.InvokeSpec(1);
             tvCase2.LayoutParameters = param;
@@ -1289,7 +1289,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 89));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 89);
                 lbtn.MyId = Convert.ToByte(i + 89);
@@ -1305,7 +1305,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 119));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 119);
                 lbtn.MyId = Convert.ToByte(i + 119);
@@ -1321,7 +1321,7 @@ namespace LaChimie
             // f-series rows.
             TextView tvCase3 = new TextView(this);
             param = new GridLayout.LayoutParams();
-            param.Width = LaPuissanceDeDeux / 2; param.Height = Hauteur;
+            param.Width = LargeurCase / 2; param.Height = Hauteur;
             tvCase3.Gravity = GravityFlags.CenterVertical;
             param.ColumnSpec = GridLayout.InvokeSpec(0); param.RowSpec = GridLayout.InvokeSpec(0);
             tvCase3.LayoutParameters = param;
@@ -1331,7 +1331,7 @@ namespace LaChimie
             {
                 E = ChercheSymbole(Convert.ToString(i + 121));
                 param = new GridLayout.LayoutParams();
-                param.Width = LaPuissanceDeDeux; param.Height = Hauteur;
+                param.Width = LargeurCase; param.Height = Hauteur;
                 lbtn = new MyBtn(this);
                 lbtn.NbElectron = "  " + Convert.ToString(i + 121);
                 lbtn.MyId = Convert.ToByte(i + 121);
