@@ -51,7 +51,7 @@ namespace LaChimie
         private Bitmap bmp;
         private Canvas canvas;
         private ImageView CanvasGraphic;
-        private int k;
+        private int CompteurTrace;
         private LinearLayout Graphique;
         private char Langue = 'A';
         private byte CompteurPub;
@@ -588,15 +588,15 @@ namespace LaChimie
         {
             int H = Resources.DisplayMetrics.HeightPixels / 11;
             Graphique.RemoveAllViewsInLayout();
-            // k counts drawings. From the second call on, the previous bitmap, canvas and image
-            // view are released before new ones are made.
-            if (k != 0)
+            // CompteurTrace counts drawings. From the second call on, the previous bitmap, canvas
+            // and image view are released before new ones are made.
+            if (CompteurTrace != 0)
             {
                 bmp.Dispose();
                 canvas.Dispose();
                 CanvasGraphic.Dispose();
             }
-            k++;
+            CompteurTrace++;
             CanvasGraphic = new ImageView(this);
             int P = Resources.DisplayMetrics.WidthPixels / 2;
             short Px = 0;
@@ -641,9 +641,9 @@ namespace LaChimie
             else if (Symb.Text.Length == 2) { canvas.DrawText(Symb.Text, P + 3, P + 7, tr); }
             else if (Symb.Text.Length == 3) { canvas.DrawText(Symb.Text, P - 1, P + 7, tr); }
 
-            Paint rYU = new Paint();
-            rYU.Color = Color.Black;
-            rYU.StrokeWidth = 5;
+            Paint electron = new Paint();
+            electron.Color = Color.Black;
+            electron.StrokeWidth = 5;
             double B = 18; byte j = 1; float Ta = 0;
             for (byte ii = 0; ii <= 7; ii++)
             {
@@ -657,7 +657,7 @@ namespace LaChimie
                 for (int a = 0; a <= B; a++)
                 {
                     canvas.DrawCircle(
-                            Convert.ToInt16(P + 20 + (j + 2) * H / 4 * Math.Cos(Math.PI * a / Ta)), Convert.ToInt16(P + (j + 2) * H / 4 * Math.Sin(Math.PI * a / Ta)), 8, rYU);
+                            Convert.ToInt16(P + 20 + (j + 2) * H / 4 * Math.Cos(Math.PI * a / Ta)), Convert.ToInt16(P + (j + 2) * H / 4 * Math.Sin(Math.PI * a / Ta)), 8, electron);
                 }
                 // j is the ring index, 1-based, matching r in the ring loop.
                 j = Convert.ToByte(j + 1);
@@ -1672,7 +1672,7 @@ namespace LaChimie
             // str holds electrons per shell separated by '|', e.g. "2|8|1". A trailing '|' is
             // added so every count, the last included, ends with one. Each pass takes one count,
             // and k ends equal to the number of shells.
-            byte k = 0; int j = 0; string DeuxPtit = ""; str = str + "|"; int len = str.Length + 2;
+            byte k = 0; int j = 0; string ElecCouche = ""; str = str + "|"; int len = str.Length + 2;
             for (byte x = 0; x <= len; x++)
             {
                 j = str.IndexOf("|");
@@ -1686,18 +1686,18 @@ namespace LaChimie
                 }
                 else
                 {
-                    DeuxPtit = str.Substring(0, j);
+                    ElecCouche = str.Substring(0, j);
                     // NbElectron has 8 slots, so at most 8 shells (K to R) can be stored.
                     // Convert.ToByte throws on an empty or non-numeric count.
-                    NbElectron[k] = Convert.ToByte(DeuxPtit);
-                    if (k == 0) TexteET = TexteET + " ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#0018A5'><B>K</B></FONT>";
-                    else if (k == 1) TexteET = TexteET + " <BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#FF0018'><B>L</B></FONT>";
-                    else if (k == 2) TexteET = TexteET + "<BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#268800'><B>M</B></FONT>";
-                    else if (k == 3) TexteET = TexteET + " <BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#990042'><B>N</B></FONT>";
-                    else if (k == 4) TexteET = TexteET + "<BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#B29400'><B>O</B></FONT>";
-                    else if (k == 5) TexteET = TexteET + "<BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#5B7F00'><B>P</B></FONT>";
-                    else if (k == 6) TexteET = TexteET + "<BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#686868'><B>Q</B></FONT>";
-                    else if (k == 7) TexteET = TexteET + "<BR> ∙ " + DeuxPtit + " e⁻ ➠ <FONT COLOR = '#FF8731'><B>R</B></FONT>";
+                    NbElectron[k] = Convert.ToByte(ElecCouche);
+                    if (k == 0) TexteET = TexteET + " ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#0018A5'><B>K</B></FONT>";
+                    else if (k == 1) TexteET = TexteET + " <BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#FF0018'><B>L</B></FONT>";
+                    else if (k == 2) TexteET = TexteET + "<BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#268800'><B>M</B></FONT>";
+                    else if (k == 3) TexteET = TexteET + " <BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#990042'><B>N</B></FONT>";
+                    else if (k == 4) TexteET = TexteET + "<BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#B29400'><B>O</B></FONT>";
+                    else if (k == 5) TexteET = TexteET + "<BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#5B7F00'><B>P</B></FONT>";
+                    else if (k == 6) TexteET = TexteET + "<BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#686868'><B>Q</B></FONT>";
+                    else if (k == 7) TexteET = TexteET + "<BR> ∙ " + ElecCouche + " e⁻ ➠ <FONT COLOR = '#FF8731'><B>R</B></FONT>";
                 }
                 // Drops the count just read and its separator, so the next IndexOf finds the
                 // following shell.
