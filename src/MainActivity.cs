@@ -266,7 +266,7 @@ namespace LaChimie
                 GridAffiche1.Visibility = ViewStates.Invisible;
                 GridAffiche2.Visibility = ViewStates.Visible;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
 
             }
@@ -428,8 +428,7 @@ namespace LaChimie
         {
             var spinner = (Spinner)sender;
             string text = Convert.ToString(spinner.GetItemAtPosition(e.Position));
-            int i = 0;
-            i = text.IndexOf('(');
+            int i = text.IndexOf('(');
             // Cuts the electron count out of an entry like "Hydrogen (1 e⁻)". Here i = 9 and
             // Length = 15, so Substring(10, 1) = "1"; the last four characters " e⁻)" are dropped.
             // The header entry has no '(' (i = -1), so the test below skips it.
@@ -489,8 +488,7 @@ namespace LaChimie
             if (str.IndexOf('~') != -1)
             { c = '~'; str = str.Replace('~', ' '); }
 
-            int i = 0;
-            i = str.IndexOf('°');
+            int i = str.IndexOf('°');
 
             if (i != -1)
             {
@@ -599,9 +597,7 @@ namespace LaChimie
             CompteurTrace++;
             CanvasGraphic = new ImageView(this);
             int P = Resources.DisplayMetrics.WidthPixels / 2;
-            short Px = 0;
-            Px = Convert.ToInt16(P / 2);
-            Px = Convert.ToInt16(P / 2);
+            short Px = Convert.ToInt16(P / 2);
             CanvasGraphic.LayoutParameters = new Android.App.ActionBar.LayoutParams(Px, Px);
             // On a 1920 px wide screen, P = 960. The view is 480 px square and the bitmap 564 px
             // square, so the bitmap is scaled to fit the view.
@@ -1635,8 +1631,8 @@ namespace LaChimie
             {
                 str = str.Replace("Grande-Bretagne", "Gran Bretagna"); str = str.Replace("Suède", "Svezia"); str = str.Replace("France", "Francia");
                 str = str.Replace("Écosse", "Scozia"); str = str.Replace("Danemark", "Danimarca"); str = str.Replace("Allemagne", "Germania");
-                str = str = str.Replace("Finlande", "Finlandia"); str = str.Replace("Italie", "Italia"); str = str.Replace("Russie", "Russia");
-                str = str.Replace("Roumanie", "Romania"); str = str = str.Replace("Autruche", "struzzo"); str = str.Replace("États-Unis", "Stati Uniti");
+                str = str.Replace("Finlande", "Finlandia"); str = str.Replace("Italie", "Italia"); str = str.Replace("Russie", "Russia");
+                str = str.Replace("Roumanie", "Romania"); str = str.Replace("Autruche", "struzzo"); str = str.Replace("États-Unis", "Stati Uniti");
                 str = str.Replace("Suisse", "svizzero"); str = str.Replace("Espagne", "Spagna");
             }
             return str;
