@@ -2,8 +2,9 @@
 // completes after the call that asked for it, as a network load would: on a pool thread that then
 // holds the activity's lock (the stand-in's UI thread), where it calls the AdListener's
 // OnAdLoaded. Each banner load, interstitial load and interstitial Show writes one line on
-// standard output.
+// standard output; an interstitial writes to the output that was current when it was made.
 using System;
+using System.IO;
 using System.Threading.Tasks;
 using Android.Content;
 using Android.Views;
@@ -42,6 +43,7 @@ namespace Android.Gms.Ads
     public class InterstitialAd : Java.Lang.Object
     {
         private readonly Context context;
+        private readonly TextWriter sortie = Console.Out;
         private bool loaded;
 
         public InterstitialAd(Context context) { this.context = context; }
@@ -50,13 +52,13 @@ namespace Android.Gms.Ads
 
         public void LoadAd(AdRequest request)
         {
-            Console.WriteLine("ads: interstitial requested (" + AdUnitId + ")");
+            sortie.WriteLine("ads: interstitial requested (" + AdUnitId + ")");
             Task.Run(() => { lock (context) { loaded = true; AdListener?.OnAdLoaded(); } });
         }
 
         public void Show()
         {
-            Console.WriteLine(loaded ? "ads: interstitial shown (" + AdUnitId + ")" : "ads: interstitial not shown, none loaded");
+            sortie.WriteLine(loaded ? "ads: interstitial shown (" + AdUnitId + ")" : "ads: interstitial not shown, none loaded");
             loaded = false;
         }
     }

@@ -130,9 +130,8 @@ namespace LaChimie.Tests
             var e = new Ecran("en-US");
             Assert.Equal(1, e.Lignes("ads: banner requested"));
             Assert.Equal(1, e.Lignes("ads: interstitial requested"));
-            // The load completes after the start, and the ad is shown then. Loads asked for by
-            // earlier tests' activities may complete into this output too, so at least one.
-            Assert.True(SpinWait.SpinUntil(() => { lock (e.Activite) return e.Lignes("ads: interstitial shown") >= 1; }, 5000));
+            // The load completes after the start, and the ad is shown then.
+            Assert.True(SpinWait.SpinUntil(() => { lock (e.Activite) return e.Lignes("ads: interstitial shown") == 1; }, 5000));
             foreach (var s in new[] { "H", "He", "Li", "Be", "B" }) e.TaperCase(s);
             Assert.Equal(1, e.Lignes("ads: interstitial requested"));
             e.TaperCase("C");
